@@ -2,11 +2,32 @@ namespace FortiUser {
     using Microsoft.CSharp.RuntimeBinder;
     using Newtonsoft.Json.Linq;
     using System.Linq.Expressions;
+    using System.Configuration;
+    using System.Linq;
+    using System.Net;
     using System.Runtime.CompilerServices;
     using System.Web.Script.Serialization;
     using System.Windows.Forms;
     
     public partial class Form1 : Form {
+        public Form1() {
+            InitializeComponent();
+        }
+
+        /// <summary>Reads the policies from the FortiGate named in App.config and lists them.</summary>
+        private void Form1_Load(object sender, System.EventArgs e) {
+            string adres = ConfigurationManager.AppSettings["Adres"];
+            string token = ConfigurationManager.AppSettings["Token"];
+            using (WebClient w = new WebClient()) {
+                JObject j = JObject.Parse(w.DownloadString(adres + "/api/v2/cmdb/firewall/policy?access_token=" + token));
+                // The FortiGate writes utm-status, SonuclariBas reads utm_status; children go before their parents.
+                foreach (JProperty a in j.Descendants().OfType<JProperty>().Where(x => x.Name.Contains("-")).Reverse().ToList()) {
+                    a.Replace(new JProperty(a.Name.Replace('-', '_'), a.Value));
+                }
+                SonuclariBas(j);
+            }
+        }
+
         /// <summary>
         /// Fills lstKullanicilar with one row per entry in s.results; s is bound at runtime, so a
         /// missing member or a null field throws RuntimeBinderException or NullReferenceException
