@@ -9,6 +9,7 @@ namespace FortiUser {
             f.Show();
             Assert.Equal(2, f.lstKullanicilar.Items.Count);
             Assert.Equal("port1, port2", f.lstKullanicilar.Items[0].SubItems[3].Text);
+            Assert.Equal("av-profile", f.lstKullanicilar.Columns[12].Text);
             Assert.Equal("g-default", f.lstKullanicilar.Items[1].SubItems[12].Text);
             f.Close();
         }
