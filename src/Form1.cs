@@ -1,9 +1,9 @@
 namespace FortiUser {
     using Microsoft.CSharp.RuntimeBinder;
     using Newtonsoft.Json.Linq;
-    using System.Linq.Expressions;
     using System.Configuration;
     using System.Linq;
+    using System.Linq.Expressions;
     using System.Net;
     using System.Runtime.CompilerServices;
     using System.Web.Script.Serialization;
