@@ -1,12 +1,8 @@
 namespace FortiUser {
-    using Microsoft.CSharp.RuntimeBinder;
     using Newtonsoft.Json.Linq;
     using System.Configuration;
     using System.Linq;
-    using System.Linq.Expressions;
     using System.Net;
-    using System.Runtime.CompilerServices;
-    using System.Web.Script.Serialization;
     using System.Windows.Forms;
     
     public partial class Form1 : Form {
