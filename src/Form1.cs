@@ -34,7 +34,7 @@ namespace FortiUser {
             lstKullanicilar.Items.Clear();
             foreach (var p in s.results) {
                 // Entries whose policyid equals 0 get no row.
-                if ((p.policyid != 0)) {
+                if (p.policyid != 0) {
                     // The same Yapilar.getInterface conversion is used for every list-valued
                     // field, not only interfaces, so each becomes one string cell.
                     string b1 = ((string)(Yapilar.getInterface(p.srcintf)));
